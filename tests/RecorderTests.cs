@@ -12,6 +12,11 @@ public class RecorderTests
         Assert.Equal("go", idt.IdString);
         Assert.Equal("f1", idt.IdForm);
         Assert.Equal("<a href=x>", idt.outHTML);
+
+        var commas = new Identifier("type:text,name:q,value:Smith, John,form:f1,outHTML:<a href=\"http://x/\">a, b</a>");
+        Assert.Equal("Smith, John", commas.IdValue);
+        Assert.Equal("q", commas.IdString);
+        Assert.Equal("<a href=\"http://x/\">a, b</a>", commas.outHTML);
     }
 
     [Fact]
@@ -19,8 +24,8 @@ public class RecorderTests
     {
         Assert.Equal("b", new Identifier("name:a,id:b").IdString);
         Assert.Equal("a", new Identifier("id:b,name:a").IdString);
-        Assert.Equal("", new Identifier("name:a,color:red").IdString);
-        Assert.Equal("", new Identifier("name:a,").IdString);
+        Assert.Null(new Identifier("name:a,color:red").IdString);
+        Assert.Null(new Identifier("name:a,").IdString);
         Assert.Null(new Identifier("type:text").IdString);
     }
 }

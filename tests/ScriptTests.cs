@@ -44,6 +44,8 @@ public class ScriptTests
         string scan = VBScript.ClickButton(new Identifier("type:submit,outHTML:<input type=\"submit\">"));
         Assert.StartsWith("Set objElementCollection = objDoc.getElementsByTagName(\"input\")" + NL, scan);
         Assert.Contains("If ((\"<input type=submit>\")=Replace(objElement.outerHTML,\"\"\"\",\"\")) Then" + NL + "objElement.Click()", scan);
+        Assert.Contains("If ((\"<input\" & vbCrLf & \"type=submit>\")=", VBScript.ClickButton(new Identifier("type:submit,outHTML:<input\r\ntype=\"submit\">")));
+        Assert.Contains("If ((\"\")=", VBScript.ClickButton(new Identifier("type:submit")));
     }
 
     [Fact]
@@ -54,6 +56,7 @@ public class ScriptTests
         string scan = VBScript.ClickSelectOption(new Identifier("type:select,value:de,outHTML:<select><option value=\"de\">DE</option></select>"));
         Assert.StartsWith("Set objElementCollection = objDoc.getElementsByTagName(\"select\")" + NL, scan);
         Assert.Contains("If ((\"<select><option value=de>DE</option></select>\")=Replace(objElement.outerHTML,\"\"\"\",\"\")) Then" + NL, scan);
+        Assert.Contains("If ((\"<select>\" & vbLf & \"<option>\")=", VBScript.ClickSelectOption(new Identifier("type:select,outHTML:<select>\n<option>")));
         Assert.Contains("If objElement.options(loption).value=\"de\" Then" + NL + "objElement.options(loption).selected=true" + NL
             + "Else" + NL + "objElement.options(loption).selected=false" + NL + "End If" + NL + "Next" + NL + "End If" + NL + "Next " + NL, scan);
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 
 namespace Venus.Recorder
 {
@@ -14,7 +15,9 @@ namespace Venus.Recorder
         {
             //http://中的冒号会干扰按':'切分，先用http//代替，后续处理再换回来  
             IdentifierString = IdentifierString.Replace("http://", "http//"); 
-            foreach (var id in IdentifierString.Split(','))
+            // A comma starts a new part only where a key and ':' follow it, or at the end, so a
+            // comma inside a value or markup stays in it.
+            foreach (var id in Regex.Split(IdentifierString, ",(?=\\w+:|$)"))
             {
                 
                     // Limit 2 keeps any later colons in values[1]. A part without ':' has no
@@ -39,12 +42,12 @@ namespace Venus.Recorder
                             _IdForm = values[1];
                             break;
                         case "outHTML":
-                            _outHTML = values[1];
+                            _outHTML = values[1].Replace("http//", "http://");
                             break;
                         default:
                             // Any unknown key, including an empty part from a trailing comma,
-                            // clears a name or id read earlier.
-                            _IdString = "";
+                            // clears a name or id read earlier, so the generators scan for the element.
+                            _IdString = null;
                             break;
                     }
                 

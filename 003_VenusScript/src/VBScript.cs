@@ -156,7 +156,7 @@ namespace Venus.Script
                 // Double quotes are removed from both the recorded markup and the live markup
                 // before comparing, so the match does not depend on attribute quoting. Removing
                 // them also keeps the recorded text from ending the literal early.
-                _Script = _Script + string.Format("If ((\"{0}\")=Replace(objElement.outerHTML,\"\"\"\",\"\")) Then", idt.outHTML.Replace("\"", "")) + Environment.NewLine;
+                _Script = _Script + string.Format("If ((\"{0}\")=Replace(objElement.outerHTML,\"\"\"\",\"\")) Then", Escape(idt.outHTML?.Replace("\"", ""))) + Environment.NewLine;
                 _Script = _Script + string.Format("For loption =0 to objElement.options.length-1", new object[0]) + Environment.NewLine;
                 // Exactly one option ends up selected: the matching one is set, and all others are
                 // cleared explicitly.
@@ -190,7 +190,7 @@ namespace Venus.Script
                 _Script = _Script + string.Format("set objElement =  objElementCollection(leIndex)", new object[0]) + Environment.NewLine;
                 // Matches the same way as for select options. Every input whose quote-stripped
                 // markup equals the recorded one is clicked, not just the first.
-                _Script = _Script + string.Format("If ((\"{0}\")=Replace(objElement.outerHTML,\"\"\"\",\"\")) Then", idt.outHTML.Replace("\"", "")) + Environment.NewLine;
+                _Script = _Script + string.Format("If ((\"{0}\")=Replace(objElement.outerHTML,\"\"\"\",\"\")) Then", Escape(idt.outHTML?.Replace("\"", ""))) + Environment.NewLine;
                 _Script = _Script + string.Format("objElement.Click()", new object[0]) + Environment.NewLine;
                 _Script = _Script + string.Format("End If", new object[0]) + Environment.NewLine;
                 _Script = _Script + string.Format("Next ", new object[0]) + Environment.NewLine;
