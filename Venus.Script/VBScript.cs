@@ -117,20 +117,20 @@ namespace Venus.Script
             if (idt.IdString != null)
             {
                 _Script = string.Format("Set objElement = objDoc.getElementById(\"{0}\")", Escape(idt.IdString)) + Environment.NewLine;
-                _Script = _Script + string.Format("objElement.Click()", new object[0]) + Environment.NewLine;
+                _Script = _Script + "objElement.Click()" + Environment.NewLine;
             }
             else
             {
                 _Script = string.Format("Set objElementCollection = objDoc.getElementsByTagName(\"{0}\")", Escape(TagName)) + Environment.NewLine;
-                _Script = _Script + string.Format("leCount = objElementCollection.length", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("For leIndex = 0 To leCount-1", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("Set objElement =  objElementCollection(leIndex)", new object[0]) + Environment.NewLine;
+                _Script = _Script + "leCount = objElementCollection.length" + Environment.NewLine;
+                _Script = _Script + "For leIndex = 0 To leCount-1" + Environment.NewLine;
+                _Script = _Script + "Set objElement =  objElementCollection(leIndex)" + Environment.NewLine;
                 // Without an id, every element of the tag whose href equals the recorded value is
                 // clicked. The loop does not stop after the first match.
                 _Script = _Script + string.Format("If ((\"{0}\")=objElement.href) Then", Escape(idt.IdValue)) + Environment.NewLine;
-                _Script = _Script + string.Format("objElement.Click()", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("End If", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("Next ", new object[0]) + Environment.NewLine;
+                _Script = _Script + "objElement.Click()" + Environment.NewLine;
+                _Script = _Script + "End If" + Environment.NewLine;
+                _Script = _Script + "Next " + Environment.NewLine;
             }
             return _Script;
         }
@@ -149,25 +149,25 @@ namespace Venus.Script
             }
             else
             {
-                _Script = string.Format("Set objElementCollection = objDoc.getElementsByTagName(\"select\")", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("leCount = objElementCollection.length", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("For leIndex = 0 To leCount-1", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("set objElement =  objElementCollection(leIndex)", new object[0]) + Environment.NewLine;
+                _Script = "Set objElementCollection = objDoc.getElementsByTagName(\"select\")" + Environment.NewLine;
+                _Script = _Script + "leCount = objElementCollection.length" + Environment.NewLine;
+                _Script = _Script + "For leIndex = 0 To leCount-1" + Environment.NewLine;
+                _Script = _Script + "set objElement =  objElementCollection(leIndex)" + Environment.NewLine;
                 // Double quotes are removed from both the recorded markup and the live markup
                 // before comparing, so the match does not depend on attribute quoting. Removing
                 // them also keeps the recorded text from ending the literal early.
                 _Script = _Script + string.Format("If ((\"{0}\")=Replace(objElement.outerHTML,\"\"\"\",\"\")) Then", Escape(idt.outHTML?.Replace("\"", ""))) + Environment.NewLine;
-                _Script = _Script + string.Format("For loption =0 to objElement.options.length-1", new object[0]) + Environment.NewLine;
+                _Script = _Script + "For loption =0 to objElement.options.length-1" + Environment.NewLine;
                 // Exactly one option ends up selected: the matching one is set, and all others are
                 // cleared explicitly.
                 _Script = _Script + string.Format("If objElement.options(loption).value=\"{0}\" Then", Escape(idt.IdValue)) + Environment.NewLine;
-                _Script = _Script + string.Format("objElement.options(loption).selected=true", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("Else", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("objElement.options(loption).selected=false", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("End If", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("Next", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("End If", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("Next ", new object[0]) + Environment.NewLine;
+                _Script = _Script + "objElement.options(loption).selected=true" + Environment.NewLine;
+                _Script = _Script + "Else" + Environment.NewLine;
+                _Script = _Script + "objElement.options(loption).selected=false" + Environment.NewLine;
+                _Script = _Script + "End If" + Environment.NewLine;
+                _Script = _Script + "Next" + Environment.NewLine;
+                _Script = _Script + "End If" + Environment.NewLine;
+                _Script = _Script + "Next " + Environment.NewLine;
             }
             return _Script;
         }
@@ -184,16 +184,16 @@ namespace Venus.Script
             }
             else
             {
-                _Script = string.Format("Set objElementCollection = objDoc.getElementsByTagName(\"input\")", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("leCount = objElementCollection.length", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("For leIndex = 0 To leCount-1", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("set objElement =  objElementCollection(leIndex)", new object[0]) + Environment.NewLine;
+                _Script = "Set objElementCollection = objDoc.getElementsByTagName(\"input\")" + Environment.NewLine;
+                _Script = _Script + "leCount = objElementCollection.length" + Environment.NewLine;
+                _Script = _Script + "For leIndex = 0 To leCount-1" + Environment.NewLine;
+                _Script = _Script + "set objElement =  objElementCollection(leIndex)" + Environment.NewLine;
                 // Matches the same way as for select options. Every input whose quote-stripped
                 // markup equals the recorded one is clicked, not just the first.
                 _Script = _Script + string.Format("If ((\"{0}\")=Replace(objElement.outerHTML,\"\"\"\",\"\")) Then", Escape(idt.outHTML?.Replace("\"", ""))) + Environment.NewLine;
-                _Script = _Script + string.Format("objElement.Click()", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("End If", new object[0]) + Environment.NewLine;
-                _Script = _Script + string.Format("Next ", new object[0]) + Environment.NewLine;
+                _Script = _Script + "objElement.Click()" + Environment.NewLine;
+                _Script = _Script + "End If" + Environment.NewLine;
+                _Script = _Script + "Next " + Environment.NewLine;
             }
             return _Script;
         }
